@@ -18,6 +18,7 @@ public class WordsSelectLanguage : MonoBehaviour {
         single = this;
         deviceLanguage = Application.systemLanguage;
         deviceLocalization = ConvertToLocalizationFromLanguage(deviceLanguage);
+        ConfigsParser.WebParseJsonConfig.isParseEnd(() => SetWords(ConfigsParser.WebParseJsonConfig.GetProjectInfo().availableLanguages));
     }
 
     /// <summary>
