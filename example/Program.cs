@@ -72,9 +72,10 @@ static class Program {
             Tap(name);
             return;
         case "slide":
-            GameObject slider = GameObject.Find(string.Join(" ", words.Skip(1).SkipLast(1)));
+            string sliderName = string.Join(" ", words.Skip(1).SkipLast(1));
+            GameObject slider = GameObject.Find(sliderName);
             if (slider == null || slider.GetComponent<UISlider>() == null) {
-                Console.WriteLine("no slider " + name);
+                Console.WriteLine("no slider " + sliderName);
                 return;
             }
             slider.GetComponent<UISlider>().value = Number(words[words.Length - 1]);

@@ -61,6 +61,17 @@ sealed class Game : IDisposable {
     }
 
     /// <summary>
+    /// Dives to the quest and swipes the five ways the arrows ask for.
+    /// </summary>
+    public string WinQuest() {
+        string played = Do(ToQuest);
+        for (int i = 0; i < 5; i++) {
+            played += Swipe(true);
+        }
+        return played;
+    }
+
+    /// <summary>
     /// In the main level, steers into the first rock from about 2.5 above it.
     /// </summary>
     public string HitRock() {

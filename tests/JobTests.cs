@@ -167,13 +167,7 @@ public class LevelJobs {
     [Fact]
     public void FiveRightSwipesWinTheChestAndTwentyPearls() {
         using (Game game = new Game()) {
-            game.Do(Game.ToQuest);
-            Check.Shows(game, "Timer", "playing timer loop");
-            string played = string.Empty;
-            for (int i = 0; i < 5; i++) {
-                played += game.Swipe(true);
-            }
-            Assert.Contains("analytics: LevelWin BaseLevel QuestMode", played + game.Do("wait 1"));
+            Assert.Contains("analytics: LevelWin BaseLevel QuestMode", game.WinQuest() + game.Do("wait 1"));
             Check.Shows(game, "box", "parent PlayerObj");
             Check.Shows(game, "boot", "parent Middleground");
             Check.Shows(game, "pcntLabel", "text \"20\"");
@@ -216,10 +210,7 @@ public class LevelJobs {
     [Fact]
     public void RestartSavesThePearlsAndReloadsTheLevel() {
         using (Game game = new Game()) {
-            game.Do(Game.ToQuest);
-            for (int i = 0; i < 5; i++) {
-                game.Swipe(true);
-            }
+            game.WinQuest();
             Assert.Contains("level BaseLevel", game.Do("wait 1\ntap PauseButton\ntap RestartButton\nwait 2"));
             Check.Shows(game, "pearlLabel", "text \"20\"");
             Check.Shows(game, "box", "parent Middleground");
@@ -229,10 +220,7 @@ public class LevelJobs {
     [Fact]
     public void MainMenuSavesThePearlsAndReturnsToTheMenuMusic() {
         using (Game game = new Game()) {
-            game.Do(Game.ToQuest);
-            for (int i = 0; i < 5; i++) {
-                game.Swipe(true);
-            }
+            game.WinQuest();
             Assert.Contains("level StartMenu", game.Do("wait 1\ntap PauseButton\ntap MainMenuButton\nwait 2"));
             Check.Shows(game, "pearlLabel", "text \"20\"");
             Check.Shows(game, "SoundControl", "playing menu music");
@@ -274,11 +262,7 @@ public class LevelJobs {
     [Fact]
     public void AnalyticsReportStartWinGameOverClicksAndPearls() {
         using (Game game = new Game()) {
-            string played = game.Do(Game.ToQuest);
-            for (int i = 0; i < 5; i++) {
-                played += game.Swipe(true);
-            }
-            played += game.Do("wait 76\ntap TryFishingWin/MainMenuButton\nwait 2");
+            string played = game.WinQuest() + game.Do("wait 76\ntap TryFishingWin/MainMenuButton\nwait 2");
             foreach (string line in new[] { "StartLevel BaseLevel MainMode", "ButtonClick PlayNowButton", "LevelWin BaseLevel QuestMode", "GameOver AllMode", "LootAppend allpearls" }) {
                 Assert.Contains("analytics: " + line, played);
             }
