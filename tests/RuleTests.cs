@@ -79,6 +79,7 @@ public class Rules {
     [Fact]
     public void ANegativeCountShowsZeroAndResetsThePearls() {
         Scene.Load("BaseLevel");
+        Engine.Frame();
         GameCaunutManager.finalpearls = -1;
         GameCaunutManager.finalfishcnt = 2;
         Engine.Frame();
