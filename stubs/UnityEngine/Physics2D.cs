@@ -30,6 +30,7 @@ namespace UnityEngine {
 
         internal static void Step(float dt) {
             List<CircleCollider2D> colliders = new List<CircleCollider2D>();
+            List<bool> moving = new List<bool>();
             foreach (GameObject go in Engine.objects) {
                 if (!go.activeInHierarchy) {
                     continue;
@@ -41,10 +42,10 @@ namespace UnityEngine {
                 CircleCollider2D c = go.GetComponent<CircleCollider2D>();
                 if (c != null && c.enabled) {
                     colliders.Add(c);
+                    moving.Add(body != null);
                 }
             }
             Vector2[] at = colliders.Select(c => (Vector2) c.transform.position).ToArray();
-            bool[] moving = colliders.Select(c => c.GetComponent<Rigidbody2D>() != null).ToArray();
             HashSet<(CircleCollider2D, CircleCollider2D)> now = new HashSet<(CircleCollider2D, CircleCollider2D)>();
             // Sorted by height, a collider is checked only against those within reach above it.
             float widest = colliders.Count == 0 ? 0 : 2 * colliders.Max(c => c.radius);
