@@ -56,13 +56,27 @@ public class UIProgressBar : MonoBehaviour {
                 return;
             }
             barValue = v;
-            UIProgressBar before = current;
-            current = this;
-            foreach (EventDelegate d in onChange.ToArray()) {
-                d.Execute();
-            }
-            current = before;
+            Notify();
         }
+    }
+
+    /// <summary>
+    /// Runs onChange once as the bar starts, as NGUI's does.
+    /// </summary>
+    void Start() {
+        Notify();
+    }
+
+    /// <summary>
+    /// Runs onChange with this bar as current.
+    /// </summary>
+    void Notify() {
+        UIProgressBar before = current;
+        current = this;
+        foreach (EventDelegate d in onChange.ToArray()) {
+            d.Execute();
+        }
+        current = before;
     }
 }
 

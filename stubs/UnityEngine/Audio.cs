@@ -27,7 +27,7 @@ namespace UnityEngine {
         }
 
         public void Pause() {
-            isPaused = isPlaying;
+            isPaused = isPaused || isPlaying;
             isPlaying = false;
         }
 

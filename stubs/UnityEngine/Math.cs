@@ -64,7 +64,7 @@ namespace UnityEngine {
             get { return new Vector3(0, 0, 0); }
         }
 
-        public static Vector3 Scale(Vector3 a, Vector3 b) {
+        internal static Vector3 Scale(Vector3 a, Vector3 b) {
             return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         }
 
@@ -81,16 +81,13 @@ namespace UnityEngine {
         }
     }
 
+    /// <summary>
+    /// Only the alpha is kept; nothing reads the other channels.
+    /// </summary>
     public struct Color {
-        public float r;
-        public float g;
-        public float b;
         public float a;
 
         public Color(float r, float g, float b, float a) {
-            this.r = r;
-            this.g = g;
-            this.b = b;
             this.a = a;
         }
     }

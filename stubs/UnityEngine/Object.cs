@@ -63,7 +63,7 @@ namespace UnityEngine {
         internal bool persistent;
 
         public Transform transform { get; private set; }
-        public bool activeSelf { get; internal set; }
+        internal bool activeSelf;
 
         public GameObject(string name) {
             this.name = name;
@@ -155,12 +155,10 @@ namespace UnityEngine {
 
         public string tag {
             get { return gameObject.tag; }
-            set { gameObject.tag = value; }
         }
 
         public override string name {
             get { return gameObject.name; }
-            set { gameObject.name = value; }
         }
 
         public T GetComponent<T>() where T : Component {
@@ -233,7 +231,7 @@ namespace UnityEngine {
             }
         }
 
-        public Transform root {
+        internal Transform root {
             get { return parentTransform == null ? this : parentTransform.root; }
         }
 

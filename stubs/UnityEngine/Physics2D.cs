@@ -25,7 +25,7 @@ namespace UnityEngine {
     public sealed class BoxCollider : Behaviour {
     }
 
-    public static class Physics2D {
+    static class Physics2D {
         static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)>();
 
         internal static void Step(float dt) {
