@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Runs the timed swipe quest: fade in at a fixed player height, five correct swipes before the
-/// timer fills win a chest, one wrong swipe or the timeout ends in a boot.
+/// timer fills win a chest, one wrong swipe or timeout ends in a boot or no prize.
 /// </summary>
 public class QuestEventManager : MonoBehaviour {
 	public GameObject Background;
@@ -107,8 +107,15 @@ public class QuestEventManager : MonoBehaviour {
 				Invoke("Sec",(float)0.1);
 			}
 			else{
-				// A timeout counts as a wrong swipe: the fail path below gives the boot.
-				failSwipe = true;
+				StartTimer = false;
+				Background.GetComponent<TweenAlpha>().PlayReverse();
+				isOverQuestU = true;
+				isOverQuest = true;
+				LeanTween.moveLocalX(GameObject.Find("Swipe"), 5000, 0.1f).setEase(LeanTweenType.linear);
+				leftTouchPanel.GetComponent<BoxCollider>().enabled = true;
+				
+				LeanTween.moveLocalY(timer, 1000f, 0.4f).setEase(LeanTweenType.easeInOutQuad);
+				TimerSound.isTimerOverSound = true;
 				Debug.Log ("Конец квеста Event");
 			}
 		if(!LeanTween.isTweening(swipe) && isSwipe){

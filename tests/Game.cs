@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -11,10 +12,17 @@ using Xunit;
 /// as the process: typed commands go in, and what the game prints for them comes back.
 /// </summary>
 sealed class Game : IDisposable {
+    public const string ToTutorial = "wait 2\ntap PlayButton\nwait 3";
+    public const string ToTutorialQuest = ToTutorial + "\ntap leftPanel\nwait 2\ntap leftPanel\nwait 8";
+    public const string ToMenu = "tap PauseButton\ntap MainMenuButton\nwait 2";
+    /// <summary>
+    /// From the menu after a first play: the level window, then the main level.
+    /// </summary>
+    public const string PlayNow = "tap PlayButton\nwait 1.5\ntap PlayNowButton\nwait 2";
     /// <summary>
     /// The tutorial on a first play, back to the menu, then the main level.
     /// </summary>
-    public const string ToBaseLevel = "wait 2\ntap PlayButton\nwait 3\ntap PauseButton\ntap MainMenuButton\nwait 2\ntap PlayButton\nwait 1.5\ntap PlayNowButton\nwait 2";
+    public const string ToBaseLevel = ToTutorial + "\n" + ToMenu + "\n" + PlayNow;
     public const string ToQuest = ToBaseLevel + "\nwait 71";
 
     readonly Process process;
@@ -43,7 +51,26 @@ sealed class Game : IDisposable {
     }
 
     public float Y(string name) {
-        return float.Parse(Regex.Match(Do("show " + name), @"position \([^,]+, ([^,]+),").Groups[1].Value, CultureInfo.InvariantCulture);
+        return Number(Regex.Match(Do("show " + name), @"position \([^,]+, ([^,]+),").Groups[1].Value);
+    }
+
+    public static float Number(string text) {
+        return float.Parse(text, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// The number a counter label shows.
+    /// </summary>
+    public int Count(string label) {
+        return int.Parse(Regex.Match(Do("show " + label), "text \"(-?\\d+)\"").Groups[1].Value);
+    }
+
+    /// <summary>
+    /// Each of the 200 fish as shown: its name, x, parent and x velocity.
+    /// </summary>
+    public Match[] Fish() {
+        string shown = Do(string.Join("\n", Enumerable.Range(5, 200).Select(i => "show Fish" + i)));
+        return Regex.Matches(shown, @"(Fish\d+): \S+ position \(([^,]+),.* parent (\S+)\n  Fish\n  Rigidbody2D velocity \(([^,]+),").ToArray();
     }
 
     public string Wait(float seconds) {
@@ -61,14 +88,14 @@ sealed class Game : IDisposable {
     }
 
     /// <summary>
-    /// Dives to the quest and swipes the five ways the arrows ask for.
+    /// Plays the way to a quest, swipes the five ways the arrows ask for and waits for the prize.
     /// </summary>
-    public string WinQuest() {
-        string played = Do(ToQuest);
+    public string WinQuest(string way = ToQuest) {
+        string played = Do(way);
         for (int i = 0; i < 5; i++) {
             played += Swipe(true);
         }
-        return played;
+        return played + Do("wait 1");
     }
 
     /// <summary>

@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -10,6 +12,8 @@ public class MenuJobs {
     [InlineData("de_DE.UTF-8", "Pause")]
     public void StartOpensTheMenuAndChoosesTheDeviceLanguageForTheNextScene(string language, string pause) {
         using (Game game = new Game(language)) {
+            Assert.DoesNotContain("position (0, -93, 0)", game.Do("show Logo"));
+            Check.Shows(game, "PlayButton", "scale (0, 0, 0)");
             game.Do("wait 2");
             Check.Shows(game, "PlayButton", "scale (1, 1, 1)");
             Check.Shows(game, "Logo", "position (0, -93, 0)");
@@ -42,17 +46,20 @@ public class MenuJobs {
     }
 
     [Fact]
-    public void SoundSliderSetsTheSoundsAndTheNextSceneAppliesIt() {
+    public void SoundSliderSetsAndSavesTheSoundsAndTheNextSceneAppliesIt() {
         using (Game game = new Game()) {
             game.Do("wait 2\ntap SettingsButton\nwait 1\nslide SettingsWin/Sound/Slider 0.2");
             Check.Shows(game, "PlayButton", "AudioSource volume 0.2");
             game.Do("tap SettingsBackButton\nwait 1\ntap PlayButton\nwait 3");
             Check.Shows(game, "PauseButton", "AudioSource volume 0.2");
+            game.Do(Game.ToMenu);
+            Check.Shows(game, "SettingsWin/Sound/Slider", "value 0.2");
+            Check.Shows(game, "PlayButton", "AudioSource volume 0.2");
         }
     }
 
     [Fact]
-    public void MusicButtonMutesAndUnmutesToTheSavedLevel() {
+    public void MusicAndSoundButtonsMuteAndUnmuteToTheSavedLevel() {
         using (Game game = new Game()) {
             game.Do("wait 2\ntap SettingsButton\nwait 1\ntap music\nwait 0.1");
             Check.Shows(game, "SoundControl", "volume 0 playing");
@@ -60,6 +67,12 @@ public class MenuJobs {
             game.Do("tap music\nwait 0.1");
             Check.Shows(game, "SoundControl", "volume 0.5 playing");
             Check.Shows(game, "music", "sprite b_music ");
+            game.Do("tap sound\nwait 0.1");
+            Check.Shows(game, "PlayButton", "AudioSource volume 0 ");
+            Check.Shows(game, "sound", "sprite b_sound-off");
+            game.Do("tap sound\nwait 0.1");
+            Check.Shows(game, "PlayButton", "AudioSource volume 0.5 ");
+            Check.Shows(game, "sound", "sprite b_sound ");
         }
     }
 
@@ -153,37 +166,46 @@ public class LevelJobs {
     }
 
     [Fact]
-    public void FishAreSpreadAndCaughtOnTheWayBack() {
+    public void FishTurnAtTheSidesAndAreCaughtOnlyWhileFishing() {
         using (Game game = new Game()) {
-            game.Do(Game.ToQuest);
-            Check.Shows(game, "Fish204", "active");
+            game.Do(Game.ToBaseLevel);
+            Match[] fish = game.Fish();
+            Assert.Equal(200, fish.Length);
             Assert.Contains("no such object", game.Do("show Fish205"));
-            game.Do("wait 76");
-            Assert.DoesNotContain("text \"0\"", game.Do("show fishcntLabel"));
-            Assert.DoesNotContain("text \"0\"", game.Do("show pcntLabel"));
+            // The first fish to reach x -5 swimming left turns there.
+            (string name, float time) first = fish.Select(f => (name: f.Groups[1].Value, time: (Game.Number(f.Groups[2].Value) + 5) / -Game.Number(f.Groups[4].Value)))
+                .Where(f => f.time > 0).OrderBy(f => f.time).First();
+            game.Wait(first.time + 0.1f);
+            Assert.True(Game.Number(game.Fish().Single(f => f.Groups[1].Value == first.name).Groups[4].Value) > 0);
+            game.Wait(71 - first.time);
+            game.Swipe(false);
+            game.Do("wait 20");
+            Assert.True(game.Count("fishcntLabel") > 0);
+            Assert.Contains(game.Fish(), f => f.Groups[3].Value == "PlayerObj");
+            game.Do("tap PauseButton\ntap MainMenuButton");
+            Assert.All(game.Fish(), f => Assert.Equal("Middleground", f.Groups[3].Value));
         }
     }
 
     [Fact]
     public void FiveRightSwipesWinTheChestAndTwentyPearls() {
         using (Game game = new Game()) {
-            Assert.Contains("analytics: LevelWin BaseLevel QuestMode", game.WinQuest() + game.Do("wait 1"));
+            Assert.Contains("analytics: LevelWin BaseLevel QuestMode", game.WinQuest());
             Check.Shows(game, "box", "parent PlayerObj");
             Check.Shows(game, "boot", "parent Middleground");
-            Check.Shows(game, "pcntLabel", "text \"20\"");
+            Assert.Equal(game.Count("fishcntLabel") + 20, game.Count("pcntLabel"));
         }
     }
 
     [Fact]
     public void BackAtTheSurfaceTheGameIsOverAndTryAgainBlinks() {
         using (Game game = new Game()) {
-            game.Do(Game.ToBaseLevel);
-            game.HitRock();
-            Assert.Contains("analytics: GameOver AllMode", game.Do("wait 8"));
+            game.WinQuest();
+            Assert.Contains("analytics: GameOver AllMode", game.Do("wait 78"));
             Check.Shows(game, "TryFishingWin", "position (0, 0, 0)");
             Check.Shows(game, "PlayerObj", "local (0.11, -0.58");
-            Check.Shows(game, "pcntLabel", "text \"0\"");
-            Check.Shows(game, "fishcntLabel", "text \"0\"");
+            Assert.True(game.Count("fishcntLabel") > 0);
+            Assert.Equal(game.Count("fishcntLabel") + 20, game.Count("pcntLabel"));
             string blink = game.Do("show tryAgainLabel\nwait 0.5\nshow tryAgainLabel");
             Assert.Contains("UILabel (disabled) text", blink);
             Assert.Contains("UILabel text", blink);
@@ -193,16 +215,19 @@ public class LevelJobs {
     [Fact]
     public void PauseStopsTimeMusicAndTimerSoundAndPlayResumes() {
         using (Game game = new Game()) {
-            game.Do(Game.ToQuest + "\ntap PauseButton");
-            float y = game.Y("PlayerObj");
+            game.Do(Game.ToBaseLevel + "\nwait 1\ntap PauseButton");
+            float y = game.Y("Main Camera");
             game.Do("wait 1");
-            Assert.Equal(y, game.Y("PlayerObj"));
+            Assert.Equal(y, game.Y("Main Camera"));
             Check.Shows(game, "PauseWin", "position (0, 0, 0)");
             Check.Shows(game, "SoundControl", "volume 0 playing");
-            Check.Shows(game, "Timer", "paused timer");
-            game.Do("tap PlayButtonP\nwait 0.1");
+            game.Do("tap PlayButtonP\nwait 0.5");
             Check.Shows(game, "PauseWin", "position (0, -2974.63, 0)");
             Check.Shows(game, "SoundControl", "volume 0.5 playing");
+            Assert.True(game.Y("Main Camera") < y);
+            game.Do("wait 70\ntap PauseButton\nfocus off");
+            Check.Shows(game, "Timer", "paused timer");
+            game.Do("tap PlayButtonP");
             Check.Shows(game, "Timer", "playing timer");
         }
     }
@@ -211,18 +236,29 @@ public class LevelJobs {
     public void RestartSavesThePearlsAndReloadsTheLevel() {
         using (Game game = new Game()) {
             game.WinQuest();
-            Assert.Contains("level BaseLevel", game.Do("wait 1\ntap PauseButton\ntap RestartButton\nwait 2"));
-            Check.Shows(game, "pearlLabel", "text \"20\"");
-            Check.Shows(game, "box", "parent Middleground");
+            int pearls = game.Count("pearlLabel");
+            string played = game.Do("tap PauseButton\ntap RestartButton\nwait 0.7");
+            Assert.Contains("level BaseLevel", played);
+            Assert.Contains("рестарт", played);
+            Assert.Equal(pearls, game.Count("pearlLabel"));
+            Check.Shows(game, "PlayerObj", "local (0.11, -1.76, 0)");
+            game.Do("wait 1.5");
+            Check.Shows(game, "PlayerObj", "velocity (0, -3)");
         }
     }
 
     [Fact]
-    public void MainMenuSavesThePearlsAndReturnsToTheMenuMusic() {
+    public void MainMenuSavesThePearlsOutsideTheTutorialAndReturnsToTheMenuMusic() {
         using (Game game = new Game()) {
-            game.WinQuest();
-            Assert.Contains("level StartMenu", game.Do("wait 1\ntap PauseButton\ntap MainMenuButton\nwait 2"));
-            Check.Shows(game, "pearlLabel", "text \"20\"");
+            game.WinQuest(Game.ToTutorialQuest);
+            Assert.True(game.Count("pcntLabel") >= 20);
+            Assert.DoesNotContain("LootAppend", game.Do(Game.ToMenu));
+            Check.Shows(game, "pearlLabel", "text \"0\"");
+            game.WinQuest(Game.PlayNow + "\nwait 71");
+            int pearls = game.Count("pearlLabel");
+            Assert.Contains("level StartMenu", game.Do(Game.ToMenu));
+            Assert.True(pearls >= 20);
+            Check.Shows(game, "pearlLabel", "text \"" + pearls + "\"");
             Check.Shows(game, "SoundControl", "playing menu music");
         }
     }
@@ -247,24 +283,33 @@ public class LevelJobs {
     }
 
     [Fact]
-    public void AdEventsAndTheBannerPauseALevelButNotTheMenu() {
+    public void AnalyticsReportStartLoseGameOverClicksAndPearls() {
         using (Game game = new Game()) {
-            Assert.DoesNotContain("BunnerPause!", game.Do("wait 2\nad loaded"));
-            game.Do("tap PlayButton\nwait 3");
+            string played = game.Do(Game.ToQuest) + game.Swipe(false) + game.Do("wait 76\ntap TryFishingWin/MainMenuButton\nwait 2");
+            string total = "LootAppend allpearls " + game.Count("pearlLabel");
+            foreach (string line in new[] { "StartLevel BaseLevel MainMode", "ButtonClick PlayNowButton", "LevelLose BaseLevel QuestMode", "GameOver AllMode", total }) {
+                Assert.Contains("analytics: " + line + "\n", played);
+            }
+        }
+    }
+}
+
+/// <summary>
+/// Job 21 also calls an ad event's handler in this process, with the menu loaded.
+/// </summary>
+[Collection("engine")]
+public class AdJobs {
+    [Fact]
+    public void AdEventsAndTheBannerPauseALevelButNotTheMenu() {
+        Scene.Load("StartMenu");
+        BunnerPause.ShowPause();
+        Assert.Equal(1, Time.timeScale);
+        using (Game game = new Game()) {
+            game.Do(Game.ToTutorial);
             foreach (string ad in new[] { "ad loaded", "ad impression", "ad banner", "tap Banner" }) {
                 Assert.Contains("BunnerPause!", game.Do(ad));
                 Check.Shows(game, "PauseWin", "position (0, 0, 0)");
                 game.Do("tap PlayButtonP");
-            }
-        }
-    }
-
-    [Fact]
-    public void AnalyticsReportStartWinGameOverClicksAndPearls() {
-        using (Game game = new Game()) {
-            string played = game.WinQuest() + game.Do("wait 76\ntap TryFishingWin/MainMenuButton\nwait 2");
-            foreach (string line in new[] { "StartLevel BaseLevel MainMode", "ButtonClick PlayNowButton", "LevelWin BaseLevel QuestMode", "GameOver AllMode", "LootAppend allpearls" }) {
-                Assert.Contains("analytics: " + line, played);
             }
         }
     }

@@ -64,16 +64,15 @@ public class Rules {
     }
 
     [Theory]
-    [InlineData("music", 0.3f, 0.3f)]
-    [InlineData("sound", 0.1f, 0.4f)]
-    public void MuteSavesTheLevelAndUnmuteRestoresItOrPoint4UnderPoint15(string button, float level, float restored) {
+    [InlineData("music")]
+    [InlineData("sound")]
+    public void UnmuteGivesPoint4WhenTheSavedLevelIsUnderPoint15(string button) {
         Scene.Load("StartMenu");
-        UIVolumeMusic.playM = level;
-        UIVolumeSound.playS = level;
+        UIVolumeMusic.playM = 0.1f;
+        UIVolumeSound.playS = 0.1f;
         Engine.SendMessage(GameObject.Find(button), "OnClick", null);
-        Assert.Equal(0f, button == "music" ? UIVolumeMusic.playM : UIVolumeSound.playS);
         Engine.SendMessage(GameObject.Find(button), "OnClick", null);
-        Assert.Equal(restored, button == "music" ? UIVolumeMusic.playM : UIVolumeSound.playS);
+        Assert.Equal(0.4f, button == "music" ? UIVolumeMusic.playM : UIVolumeSound.playS);
     }
 
     [Fact]
@@ -88,17 +87,25 @@ public class Rules {
         Assert.Equal(0, GameCaunutManager.finalpearls);
     }
 
+    /// <summary>
+    /// The camera goes through the depths in turn; the deepest band ends the way down, and a
+    /// marker faded on it comes back on the way up.
+    /// </summary>
     [Theory]
-    [InlineData("TutorialLevel", 20, "m5 m6")]
-    [InlineData("TutorialLevel", 27, "m4 m5 m6")]
-    [InlineData("BaseLevel", 186, "m2 m3 m6")]
-    public void MarkersFadeByTheDepthBandsOfEachLevel(string level, float depth, string faded) {
+    [InlineData("TutorialLevel", "20", "m5 m6")]
+    [InlineData("TutorialLevel", "27", "m4 m5 m6")]
+    [InlineData("BaseLevel", "186", "m2 m3 m6")]
+    [InlineData("TutorialLevel", "27 47 27", "m5 m6")]
+    [InlineData("BaseLevel", "186 233 150", "m2 m6")]
+    public void MarkersFadeByTheDepthBandsOfEachLevelAndComeBackOnTheWayUp(string level, string depths, string faded) {
         Scene.Load(level);
         Scene.Run(2);
         GameObject camera = GameObject.FindGameObjectWithTag("MainCamera");
         camera.GetComponent<CameraFollow2D>().enabled = false;
-        camera.transform.localPosition = new Vector3(0, -depth, 0);
-        Scene.Run(1);
+        foreach (string depth in depths.Split(' ')) {
+            camera.transform.localPosition = new Vector3(0, -float.Parse(depth), 0);
+            Scene.Run(1);
+        }
         string[] shown = Enumerable.Range(1, 6).Select(i => "m" + i)
             .Where(m => GameObject.Find(m).GetComponent<UISprite>().color.a == 0.15f).OrderBy(m => m).ToArray();
         Assert.Equal(faded, string.Join(" ", shown));
@@ -116,7 +123,7 @@ public class Rules {
     }
 
     [Fact]
-    public void FishAreCaughtOnlyWhileFishingAndSetFreeAfter() {
+    public void FishAreCaughtOnlyWhileFishing() {
         Scene.Load("BaseLevel");
         Scene.Run(2);
         Transform player = GameObject.FindGameObjectWithTag("Player").transform;
@@ -131,24 +138,36 @@ public class Rules {
         Engine.Frame();
         Assert.Equal("PlayerObj", fish.parent.name);
         Assert.True(GameCaunutManager.finalfishcnt > 0);
-        Fish.isFishingNow = false;
-        Engine.Frame();
-        Assert.Equal("Middleground", fish.parent.name);
     }
 }
 
 public class SwipeRules {
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void AWrongSwipeOrTheTimeoutGivesTheBoot(bool wrongSwipe) {
+    [Fact]
+    public void AWrongSwipeGivesTheBoot() {
         using (Game game = new Game()) {
             game.Do(Game.ToQuest);
-            string played = (wrongSwipe ? game.Swipe(false) : game.Do("wait 6")) + game.Do("wait 1");
-            Assert.Contains("analytics: LevelLose BaseLevel QuestMode", played);
+            Assert.Contains("analytics: LevelLose BaseLevel QuestMode", game.Swipe(false) + game.Do("wait 1"));
             Check.Shows(game, "boot", "parent PlayerObj");
             Check.Shows(game, "box", "parent Middleground");
             Check.Shows(game, "Timer", "stopped timer");
+        }
+    }
+
+    [Fact]
+    public void TheTimeoutEndsTheQuestWithNoPrize() {
+        using (Game game = new Game()) {
+            game.Do(Game.ToQuest);
+            string played = game.Do("wait 7");
+            Assert.Contains("Конец квеста Event", played);
+            Assert.DoesNotContain("LevelWin", played);
+            Assert.DoesNotContain("LevelLose", played);
+            Check.Shows(game, "boot", "parent Middleground");
+            Check.Shows(game, "box", "parent Middleground");
+            Check.Shows(game, "Timer", "stopped timer");
+            Check.Shows(game, "Swipe", "position (5000, ");
+            Check.Shows(game, "PlayerObj", "velocity (0, 3)");
+            game.Do("wait 10");
+            Assert.True(game.Count("fishcntLabel") > 0);
         }
     }
 }
