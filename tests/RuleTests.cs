@@ -103,7 +103,7 @@ public class Rules {
         GameObject camera = GameObject.FindGameObjectWithTag("MainCamera");
         camera.GetComponent<CameraFollow2D>().enabled = false;
         foreach (string depth in depths.Split(' ')) {
-            camera.transform.localPosition = new Vector3(0, -float.Parse(depth), 0);
+            camera.transform.localPosition = new Vector3(0, -Game.Number(depth), 0);
             Scene.Run(1);
         }
         string[] shown = Enumerable.Range(1, 6).Select(i => "m" + i)
