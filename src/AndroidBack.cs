@@ -33,7 +33,7 @@ public class AndroidBack : MonoBehaviour {
         ShopWin = GameObject.Find("ShopWin");
     }
 
-    void FixedUpdate () {
+    void Update () {
 	
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			// A window counts as open at y >= -11 and closed at y <= -1000. The settings and shop

@@ -96,6 +96,8 @@ public class QuestEventManager : MonoBehaviour {
 			swipe.GetComponent<UISprite>().spriteName = "arrow1";
 			LeanTween.moveLocalX(GameObject.Find("Swipe"), 0, 0.2f).setEase(LeanTweenType.linear);
 			swipeCount = 0;
+			seconds = 0;
+			failSwipe = false;
 			isStartQuest = false;
 			StartTimer = true;
 			TimerSound.isTimerStartSound = true;
@@ -108,6 +110,7 @@ public class QuestEventManager : MonoBehaviour {
 			}
 			else{
 				StartTimer = false;
+				isSwipe = false;
 				Background.GetComponent<TweenAlpha>().PlayReverse();
 				isOverQuestU = true;
 				isOverQuest = true;
@@ -223,9 +226,8 @@ public class QuestEventManager : MonoBehaviour {
 					swipeComplete = true;
 					//горизонт
 					float distX = Mathf.Abs(mousePos1.x - mousePos2.x);
-					// Horizontal and vertical are tested separately, so a diagonal passing both
-					// can score twice or score and fail in one swipe.
-					if (distX > 40f){
+					// Only the longer axis counts, so a slanted swipe scores or fails once.
+					if (distX > 40f && distX >= Mathf.Abs(mousePos1.y - mousePos2.y)){
 						if (mousePos1.x > mousePos2.x){//свайп влево
 							// Angle is the arrow's z rotation from Random4Angle; left is expected
 							// at 90, right at -90, down at 180, up at 0.
@@ -250,7 +252,7 @@ public class QuestEventManager : MonoBehaviour {
 						}
 					}//вертикаль
 					float distY = Mathf.Abs(mousePos1.y - mousePos2.y);
-					if (distY > 40f){
+					if (distY > 40f && distY > distX){
 						if (mousePos1.y > mousePos2.y) {
 							if (Angle == 180){ //вниз
 								swipe.GetComponent<UISprite>().spriteName = "arrow3";

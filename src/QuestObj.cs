@@ -17,8 +17,8 @@ public class QuestObj : MonoBehaviour {
 	}
 
 	void Update () {
-		// Relies on the player object being named PlayerObj; the reset runs once, then isOverLevel
-		// is cleared.
+		// Relies on the player object being named PlayerObj; isOverLevel is cleared once neither
+		// item is left on the player, so box and boot both go back.
 		if (gameObject.transform.parent.name == "PlayerObj" && isOverLevel){
 			gameObject.transform.parent = middleground.transform;
 			if (Application.loadedLevelName == "TutorialLevel"){
@@ -34,7 +34,7 @@ public class QuestObj : MonoBehaviour {
 					gameObject.transform.localPosition = new Vector3(1.05f,-236.81f,-12.4f);
 				Debug.Log ("вернуть на место сундук");
 			}
-			isOverLevel = false;
+			isOverLevel = QuestEventManager.playerObj.transform.FindChild("box") != null || QuestEventManager.playerObj.transform.FindChild("boot") != null;
 		}
 	}
 	private static Dictionary<string, int> dn;

@@ -61,13 +61,13 @@ public class CallerJobs {
     /// As on a fresh start, the parse has not ended when the callback is handed in.
     /// </summary>
     [Fact]
-    public void ShippedConfigLoadsBothPartsAndRunsTheCallbackAtTheEnd() {
+    public void ShippedConfigLoadsBothPartsAndRunsTheCallbackOnceAtTheEnd() {
         typeof(WebParseJsonConfig).GetField("isInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        bool called = false;
-        WebParseJsonConfig.isParseEnd(() => called = true);
-        Assert.False(called);
+        int called = 0;
+        WebParseJsonConfig.isParseEnd(() => called++);
+        Assert.Equal(0, called);
         Scene.ParseConfig(Resources.folder);
-        Assert.True(called);
+        Assert.Equal(1, called);
         Assert.NotNull(WebParseJsonConfig.GetBuildParams());
         Assert.Equal(new[] { "EN", "RU" }, WebParseJsonConfig.GetProjectInfo().availableLanguages);
     }

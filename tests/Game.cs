@@ -78,11 +78,11 @@ sealed class Game : IDisposable {
     }
 
     /// <summary>
-    /// Swipes the way the arrow asks for, or the opposite way.
+    /// Swipes the way the arrow asks for, or the opposite way; a slanted swipe also goes 75 px aside.
     /// </summary>
-    public string Swipe(bool right) {
+    public string Swipe(bool right, bool slanted = false) {
         int angle = int.Parse(Regex.Match(Do("show Swipe"), @"rotation (\S+)").Groups[1].Value);
-        string[] moves = { "0 100", "-100 0", "0 -100", "100 0" };
+        string[] moves = slanted ? new[] { "75 100", "-100 75", "75 -100", "100 75" } : new[] { "0 100", "-100 0", "0 -100", "100 0" };
         int way = (angle / 90 + 4) % 4;
         return Do("swipe " + moves[right ? way : (way + 2) % 4] + "\nwait 0.5");
     }
@@ -90,10 +90,10 @@ sealed class Game : IDisposable {
     /// <summary>
     /// Plays the way to a quest, swipes the five ways the arrows ask for and waits for the prize.
     /// </summary>
-    public string WinQuest(string way = ToQuest) {
+    public string WinQuest(string way = ToQuest, bool slanted = false) {
         string played = Do(way);
         for (int i = 0; i < 5; i++) {
-            played += Swipe(true);
+            played += Swipe(true, slanted);
         }
         return played + Do("wait 1");
     }

@@ -188,9 +188,9 @@ public class LevelJobs {
     }
 
     [Fact]
-    public void FiveRightSwipesWinTheChestAndTwentyPearls() {
+    public void FiveRightSwipesWinTheChestAndTwentyPearlsWhenSlantedToo() {
         using (Game game = new Game()) {
-            Assert.Contains("analytics: LevelWin BaseLevel QuestMode", game.WinQuest());
+            Assert.Contains("analytics: LevelWin BaseLevel QuestMode", game.WinQuest(Game.ToQuest, true));
             Check.Shows(game, "box", "parent PlayerObj");
             Check.Shows(game, "boot", "parent Middleground");
             Assert.Equal(game.Count("fishcntLabel") + 20, game.Count("pcntLabel"));
@@ -252,7 +252,10 @@ public class LevelJobs {
         using (Game game = new Game()) {
             game.WinQuest(Game.ToTutorialQuest);
             Assert.True(game.Count("pcntLabel") >= 20);
-            Assert.DoesNotContain("LootAppend", game.Do(Game.ToMenu));
+            string played = game.Do("tap PauseButton\ntap MainMenuButton");
+            Check.Shows(game, "box", "parent Middleground");
+            Check.Shows(game, "boot", "parent Middleground");
+            Assert.DoesNotContain("LootAppend", played + game.Do("wait 2"));
             Check.Shows(game, "pearlLabel", "text \"0\"");
             game.WinQuest(Game.PlayNow + "\nwait 71");
             int pearls = game.Count("pearlLabel");

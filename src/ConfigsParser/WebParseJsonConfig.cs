@@ -102,6 +102,7 @@ namespace ConfigsParser {
                 isInit = true;
                 if (Init != null) {
                     Init();
+                    Init = null;
                 }
             }
         }
@@ -177,7 +178,12 @@ namespace ConfigsParser {
                         } else { // common
                             ProjectInfoInside.availableLanguages = new string[available_languages.Count];
                             for (int i = 0; i < available_languages.Count; ++i) {
-                                ProjectInfoInside.availableLanguages[i] = available_languages[i].str;
+                                if (available_languages[i].IsString) {
+                                    ProjectInfoInside.availableLanguages[i] = available_languages[i].str;
+                                } else {
+                                    projectInfoError = true;
+                                    Application.Quit();
+                                }
                             }
                         }
                     } else {
@@ -325,7 +331,7 @@ namespace ConfigsParser {
             JSONObject jsonObject = new JSONObject(text);
             buildParamsError = false;
 
-            if (jsonObject.HasField("build_params")) {
+            if (jsonObject.HasField("build_params") && jsonObject.GetField("build_params").IsArray && jsonObject.GetField("build_params").Count > 0) {
                 JSONObject buildParams = jsonObject.GetField("build_params");
 
                 if (buildParams[0].HasField("language")) {
