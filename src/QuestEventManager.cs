@@ -226,8 +226,9 @@ public class QuestEventManager : MonoBehaviour {
 					swipeComplete = true;
 					//горизонт
 					float distX = Mathf.Abs(mousePos1.x - mousePos2.x);
+					float distY = Mathf.Abs(mousePos1.y - mousePos2.y);
 					// Only the longer axis counts, so a slanted swipe scores or fails once.
-					if (distX > 40f && distX >= Mathf.Abs(mousePos1.y - mousePos2.y)){
+					if (distX > 40f && distX >= distY){
 						if (mousePos1.x > mousePos2.x){//свайп влево
 							// Angle is the arrow's z rotation from Random4Angle; left is expected
 							// at 90, right at -90, down at 180, up at 0.
@@ -251,7 +252,6 @@ public class QuestEventManager : MonoBehaviour {
 							}
 						}
 					}//вертикаль
-					float distY = Mathf.Abs(mousePos1.y - mousePos2.y);
 					if (distY > 40f && distY > distX){
 						if (mousePos1.y > mousePos2.y) {
 							if (Angle == 180){ //вниз
