@@ -82,6 +82,6 @@ void FixedUpdate ()
         float randomPositiony = Random.Range(limty,limby);
 
         gameObject.transform.localPosition=new Vector3(randomPositionX,randomPositiony,fixY);
-        gameObject.GetComponent<Rigidbody2D>().velocity = (Vector3) new Vector3(Random.Range(-0.5f,-0.2f),0);
+        gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(Random.Range(-0.5f,-0.2f),0);
  }
 }

@@ -65,7 +65,7 @@ public class QuestEventManager : MonoBehaviour {
 		seconds++;
 		// The fill never lands exactly on 1 from these steps; it is the UISprite clamping at 1
 		// that makes the != 1 test pass and end the timer.
-		timer.transform.FindChild("TimerProgress").GetComponent<UISprite>().fillAmount = seconds*(float)0.019;
+		timer.transform.FindChild("TimerProgress").GetComponent<UISprite>().fillAmount = seconds*0.019f;
 	}
 
 	
@@ -106,7 +106,7 @@ public class QuestEventManager : MonoBehaviour {
 		// per frame.
 		if (!IsInvoking ("Sec") && StartTimer)
 			if(timer.transform.FindChild("TimerProgress").GetComponent<UISprite>().fillAmount != 1){
-				Invoke("Sec",(float)0.1);
+				Invoke("Sec",0.1f);
 			}
 			else{
 				StartTimer = false;
