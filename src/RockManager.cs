@@ -12,9 +12,9 @@ public class RockManager : MonoBehaviour {
 		isFishingGo = false;
 		// Outside the tutorial, rocks are jittered up to ±1 on each axis so layouts vary.
 		if (Application.loadedLevelName != "TutorialLevel"){
-			float a = Random.Range (transform.localPosition.x - delta, transform.localPosition.x + delta);
-			float b = Random.Range (transform.localPosition.y - delta, transform.localPosition.y + delta);
-			transform.localPosition = new Vector2(a, b);
+			float x = Random.Range (transform.localPosition.x - delta, transform.localPosition.x + delta);
+			float y = Random.Range (transform.localPosition.y - delta, transform.localPosition.y + delta);
+			transform.localPosition = new Vector2(x, y);
 		}
 	}
 	void OnTriggerEnter2D (Collider2D other) {
