@@ -298,7 +298,7 @@ public class LevelJobs {
 }
 
 /// <summary>
-/// Job 21 also calls an ad event's handler in this process, with the menu loaded.
+/// The ad job also calls an ad event's handler in this process, with the menu loaded.
 /// </summary>
 [Collection("engine")]
 public class AdJobs {
